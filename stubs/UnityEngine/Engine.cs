@@ -53,8 +53,10 @@ namespace UnityEngine
             if (routine.MoveNext()) coroutines.Add((owner, routine, Time.time + ((routine.Current as WaitForSeconds)?.seconds ?? 0)));
         }
 
-        static List<MonoBehaviour> Behaviours() =>
-            objects.Where(o => o.activeSelf && o != null).SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
+        /// <summary>The objects that run: active and not destroyed.</summary>
+        static IEnumerable<GameObject> Running() => objects.Where(o => o.activeSelf && o != null);
+
+        static List<MonoBehaviour> Behaviours() => Running().SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList();
 
         static void Send(MonoBehaviour b, string method, params object[] args) =>
             b.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(b, args);
@@ -81,14 +83,14 @@ namespace UnityEngine
                     if (!Overlap(a, b)) touching.Remove((a, b));
                     else if (touching.Add((a, b)))
                     {
-                        foreach (var m in a.gameObject.components.OfType<MonoBehaviour>()) Send(m, "OnTriggerEnter2D", b);
-                        foreach (var m in b.gameObject.components.OfType<MonoBehaviour>()) Send(m, "OnTriggerEnter2D", a);
+                        foreach (var (self, other) in new[] { (a, b), (b, a) })
+                            foreach (var m in self.gameObject.components.OfType<MonoBehaviour>()) Send(m, "OnTriggerEnter2D", other);
                     }
                 }
         }
 
         static List<T> Live<T>() where T : Component =>
-            objects.Where(o => o.activeSelf && o != null).Select(o => o.GetComponent<T>()).Where(c => c != null).ToList();
+            Running().Select(o => o.GetComponent<T>()).Where(c => c != null).ToList();
 
         static bool Overlap(Collider2D a, Collider2D b)
         {
