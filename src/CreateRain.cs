@@ -25,14 +25,14 @@ public class CreateRain : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Clones the last entry, so the list must keep one live raindrop; the clone is named by list
-	/// length, e.g. a third entry gets "Raindrop3".
+	/// Clones initialRaindrop, which stays live while the drops in the list are destroyed; the clone
+	/// is named by list length, e.g. a third entry gets "Raindrop3".
 	/// </summary>
 	public void createRaindrop() {
 
 		// spawn new raindrop and add it to the List
 		newRaindrop.Add(Instantiate(
-			newRaindrop[newRaindrop.Count - 1],
+			initialRaindrop,
 			new Vector3(Random.Range(max_left, max_right), posy, posz),
 			Quaternion.identity
 		) as GameObject);

@@ -32,10 +32,12 @@ namespace UnityEngine
 
         /// <summary>
         /// Clones a GameObject with copies of its components at the given place; the copies' public
-        /// fields that point into the original point at the clone's own parts.
+        /// fields that point into the original point at the clone's own parts. A destroyed original
+        /// is refused, as in the engine.
         /// </summary>
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
+            if (original == null) throw new System.ArgumentException("Instantiate was given a destroyed object.");
             var source = (GameObject)original;
             var clone = new GameObject(source.name + "(Clone)") { tag = source.tag };
             clone.SetActive(source.activeSelf);
