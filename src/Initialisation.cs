@@ -107,23 +107,19 @@ public class Initialisation : MonoBehaviour {
 		Application.targetFrameRate=60;
 		AudioListener.volume = 1;
 		// Activate sets the Play Games platform as Social's backend, so it has to run before any
-		// Social call below or in other scripts.
+		// Social call in this or other scripts.
 		GooglePlayGames.PlayGamesPlatform.Activate();
 		initialise();
-	 	// Resends the stored totals at each launch so the leaderboards can catch up on scores
-	 	// whose earlier reports failed or were made offline.
-	 	Social.ReportScore(PlayerPrefs.GetInt("grame"),"LEADERBOARD_ID_1", (bool success) =>{});
-		Social.ReportScore(PlayerPrefs.GetInt("pateeCrescute"),"LEADERBOARD_ID_2", (bool success) =>{});
 	}
 	
 	void Start () {
-		if(PlayerPrefs.GetInt("gpluslogin")==0)
-		{
-			// Sign-in is tried only on the first launch; the flag is set without waiting for the
-			// result, so a failed sign-in is not retried automatically.
-			Social.localUser.Authenticate((bool success) => {});
-			PlayerPrefs.SetInt("gpluslogin",1);
-		}
+		// Sign-in runs at each launch, and once it is done the stored totals are resent so the
+		// leaderboards can catch up on scores whose earlier reports failed or were made offline.
+		Social.localUser.Authenticate((bool success) => {
+		 	Social.ReportScore(PlayerPrefs.GetInt("grame"),"LEADERBOARD_ID_1", (bool success) =>{});
+			Social.ReportScore(PlayerPrefs.GetInt("pateeCrescute"),"LEADERBOARD_ID_2", (bool success) =>{});
+		});
+		PlayerPrefs.SetInt("gpluslogin",1);
 	}
 	
 

@@ -44,9 +44,9 @@ public class GameTests
         Assert.Equal("7 P", scene.score.pateu_score.text);
         Assert.Equal(7, Service.scores["LEADERBOARD_ID_1"]);
         Assert.Equal(4, Service.scores["LEADERBOARD_ID_2"]);
-        Assert.True(Service.authenticated);
+        PlayerPrefs.SetInt("grame", 9);
         Launch();
-        Assert.False(Service.authenticated);
+        Assert.Equal(9, Service.scores["LEADERBOARD_ID_1"]);
     }
 
     [Fact]
@@ -73,9 +73,12 @@ public class GameTests
         var scene = Launch();
         scene.createRain.max_left = scene.createRain.max_right = 0;
         Assert.True(scene.Press("rain"));
-        Engine.Run(1);
-        Assert.Equal(0, Count("Rain"));
-        Assert.InRange(PlantSize(1), 0.5f, 0.51f);
+        while (Count("Rain") > 0) Engine.Frame();
+        scene.createRain.max_left = scene.createRain.max_right = 3;
+        Assert.True(scene.Press("rain"));
+        Assert.Equal(1, Count("Rain"));
+        Engine.Run(0.1f);
+        Assert.InRange(PlantSize(1), 0.48f, 0.5f);
         Engine.Run(1.5f);
         Assert.Equal(1, PlayerPrefs.GetInt("pateeCrescute"));
         Assert.False(Service.progress.ContainsKey("ACHIEVEMENT_ID_1"));

@@ -1,5 +1,5 @@
 // Stand-in for the Play Games service (sign-in, leaderboards, achievements), which is not rebuilt:
-// it signs in locally and keeps what is reported, writing a line for each report.
+// it signs in locally and keeps what a signed-in user reports, writing a line for each report.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -25,7 +25,11 @@ namespace GooglePlayGames
 
         public ILocalUser localUser => this;
 
-        public void Authenticate(Action<bool> callback) => Report("signed in", () => authenticated = true, callback);
+        public void Authenticate(Action<bool> callback)
+        {
+            authenticated = true;
+            Report("signed in", () => { }, callback);
+        }
 
         public void ReportScore(long score, string board, Action<bool> callback) =>
             Report("score " + board + " = " + score, () => scores[board] = score, callback);
@@ -37,11 +41,12 @@ namespace GooglePlayGames
             Report("increment " + achievementID + " by " + steps,
                 () => this.steps[achievementID] = this.steps.GetValueOrDefault(achievementID) + steps, callback);
 
-        static void Report(string line, Action keep, Action<bool> callback)
+        /// <summary>Keeps a report only from a signed-in user, as the service does.</summary>
+        void Report(string line, Action keep, Action<bool> callback)
         {
-            keep();
-            Console.WriteLine("Play Games: " + line);
-            callback(true);
+            if (authenticated) keep();
+            Console.WriteLine("Play Games: " + (authenticated ? "" : "refused, not signed in: ") + line);
+            callback(authenticated);
         }
     }
 }
