@@ -116,7 +116,7 @@ public class Initialisation : MonoBehaviour {
 		// Sign-in runs at each launch, and once it is done the stored totals are resent so the
 		// leaderboards can catch up on scores whose earlier reports failed or were made offline.
 		Social.localUser.Authenticate((bool success) => {
-		 	Social.ReportScore(PlayerPrefs.GetInt("grame"),"LEADERBOARD_ID_1", (bool success) =>{});
+			Social.ReportScore(PlayerPrefs.GetInt("grame"),"LEADERBOARD_ID_1", (bool success) =>{});
 			Social.ReportScore(PlayerPrefs.GetInt("pateeCrescute"),"LEADERBOARD_ID_2", (bool success) =>{});
 		});
 		PlayerPrefs.SetInt("gpluslogin",1);
