@@ -41,7 +41,7 @@ public class CrestePateul : MonoBehaviour {
 	void Update () {
 		// Scaled by deltaTime so growth is per second; for example grow_speed 0.3 takes the
 		// default 0.1 to past 0.7 in about 2 seconds.
-		transform.localScale+=new Vector3(grow_speed,grow_speed,0)*Time.deltaTime;;
+		transform.localScale+=new Vector3(grow_speed,grow_speed,0)*Time.deltaTime;
 		if(transform.localScale.x>max_size||transform.localScale.y>max_size)
 		{
 			transform.localScale=new Vector3(initial_size,initial_size,0);
