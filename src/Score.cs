@@ -10,7 +10,7 @@ public class Score : MonoBehaviour {
 	void Start () {
 		// Uses the same " P" suffix format as AddPateu and refreshScore so the label text matches
 		// in all three places.
-		pateu_score.text = string.Empty+ PlayerPrefs.GetInt("grame")+" P";
+		pateu_score.text = PlayerPrefs.GetInt("grame")+" P";
 	}
 	
 	/// <summary>
@@ -30,7 +30,7 @@ public class Score : MonoBehaviour {
 		}
 		else {
 			PlayerPrefs.SetInt("grame",PlayerPrefs.GetInt("grame")+grame);
-			pateu_score.text = string.Empty+ PlayerPrefs.GetInt("grame")+" P";
+			pateu_score.text = PlayerPrefs.GetInt("grame")+" P";
 		    Social.ReportScore(PlayerPrefs.GetInt("grame"),"LEADERBOARD_ID_1", (bool success) =>{});
 			// Achievements depend on the single amount added in this call, not on the running
 			// total, so a pop must award exactly one of these values to unlock its achievement.
@@ -88,6 +88,6 @@ public class Score : MonoBehaviour {
 		
 	}
 	public void refreshScore() {
-		pateu_score.text = string.Empty+  PlayerPrefs.GetInt("grame")+" P";
+		pateu_score.text = PlayerPrefs.GetInt("grame")+" P";
 	}	
 }
