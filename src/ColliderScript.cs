@@ -1,9 +1,6 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 public class ColliderScript : MonoBehaviour {
-
-	static Dictionary<string, int> ez;
 
 	/// <summary>
 	/// Destroys objects tagged "Rain" or "Dolar" on contact; any other tag is ignored.
