@@ -73,7 +73,7 @@ public class GameTests
         var scene = Launch();
         scene.createRain.max_left = scene.createRain.max_right = 0;
         Assert.True(scene.Press("rain"));
-        while (Count("Rain") > 0) Engine.Frame();
+        for (int frame = 0; frame < 120 && Count("Rain") > 0; frame++) Engine.Frame();
         scene.createRain.max_left = scene.createRain.max_right = 3;
         Assert.True(scene.Press("rain"));
         Assert.Equal(1, Count("Rain"));
